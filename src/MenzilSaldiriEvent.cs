@@ -1,0 +1,23 @@
+using UnityEngine;
+using UnityEngine.Events;
+
+public class MenzilSaldiriEvent : MonoBehaviour
+{
+    public GameObject AtesTopu;
+    public GameObject SagEl;
+    public GameObject player;
+
+    public float AtesGücü = 1500f;
+    public void AtesAt()
+    {
+        GameObject Ates = Instantiate(AtesTopu, SagEl.transform.position, Quaternion.identity);
+        Ates.transform.LookAt(player.transform.position);
+        Rigidbody Topurb = Ates.GetComponent<Rigidbody>();
+        // The force follows this object's forward axis. The LookAt above only turns the fireball
+        // to face the player.
+        Topurb.AddForce(transform.forward * AtesGücü);
+        // The fireball is removed after 5 s whether it hits or not.
+        Destroy(Ates, 5f);
+
+    }
+}
