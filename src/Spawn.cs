@@ -41,7 +41,7 @@ public class Spawn : MonoBehaviour
     public float toplamvurulanzombi;
     void Start()
     {
-        toplamvurulanzombi = PlayerPrefs.GetInt("toplamvurulanzombi");
+        toplamvurulanzombi = PlayerPrefs.GetFloat("toplamvurulanzombi");
         // The start text is hidden after 7 seconds.
         Invoke("kapa", 7);
         sayimsayac = maxzombie;
@@ -127,20 +127,11 @@ public class Spawn : MonoBehaviour
                 KazanılanCointxt.text = (KazanılanCoin * WaveSayisi).ToString();
                 skillkontrol.Coin += KazanılanCoin;
                 PlayerPrefs.SetInt("Coin", skillkontrol.Coin);
-                // Each progress key updates only while the total is at or under its threshold. At
-                // 1500, only doldur2 and doldur3 change.
-                if (toplamvurulanzombi <= 1000)
-                {
-                    PlayerPrefs.SetFloat("doldur1miktar", toplamvurulanzombi);
-                }
-                if (toplamvurulanzombi <= 2000)
-                {
-                    PlayerPrefs.SetFloat("doldur2miktar", toplamvurulanzombi);
-                }
-                if (toplamvurulanzombi <= 3000)
-                {
-                    PlayerPrefs.SetFloat("doldur3miktar", toplamvurulanzombi);
-                }
+                // Every progress key takes the total, so a wave that ends past a threshold still
+                // reaches its mission. MenuAtes's bars clamp values above their threshold.
+                PlayerPrefs.SetFloat("doldur1miktar", toplamvurulanzombi);
+                PlayerPrefs.SetFloat("doldur2miktar", toplamvurulanzombi);
+                PlayerPrefs.SetFloat("doldur3miktar", toplamvurulanzombi);
                 PlayerPrefs.Save();
 
 
