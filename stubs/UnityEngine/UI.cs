@@ -39,28 +39,26 @@ namespace UnityEngine
             public float fillAmount { get => fill; set => fill = Math.Clamp(value, 0f, 1f); }
         }
 
-        /// <summary>A changed value is sent to the listeners, as a dragged slider does.</summary>
-        public class Slider : Behaviour
+        /// <summary>A changed value is sent to the listeners, as a dragged slider or a picked option does.</summary>
+        public class Control<T> : Behaviour
         {
-            [SerializeField] float current;
-            public readonly Events.UnityEvent<float> onValueChanged = new Events.UnityEvent<float>();
-            public float value
+            [SerializeField] T current;
+            public readonly Events.UnityEvent<T> onValueChanged = new Events.UnityEvent<T>();
+            public T value
             {
                 get => current;
-                set { if (current != value) { current = value; onValueChanged.Invoke(value); } }
+                set
+                {
+                    if (Equals(current, value)) return;
+                    current = value;
+                    onValueChanged.Invoke(value);
+                }
             }
         }
 
-        public class Dropdown : Behaviour
-        {
-            [SerializeField] int current;
-            public readonly Events.UnityEvent<int> onValueChanged = new Events.UnityEvent<int>();
-            public int value
-            {
-                get => current;
-                set { if (current != value) { current = value; onValueChanged.Invoke(value); } }
-            }
-        }
+        public class Slider : Control<float> { }
+
+        public class Dropdown : Control<int> { }
     }
 
     namespace EventSystems
