@@ -18,6 +18,7 @@ public class GameTests : Play
     public void G1_SticksMoveTurnAndFire()
     {
         Game();
+        Assert.False(On("background"));
         Host.Do("FloatingJoystick.OnPointerDown 300 200");
         Host.Do("FloatingJoystick.OnDrag 300 300");
         Run(1);
@@ -32,7 +33,10 @@ public class GameTests : Play
         Assert.True(Player.GetComponent<Animator>().GetBool("solKos"));
         Host.Do("FixedJoystick.OnPointerUp 0 0");
         Host.Do("FloatingJoystick.OnPointerUp 0 0");
+        var stop = Player.transform.position;
         Run(0.1);
+        Assert.Equal(stop, Player.transform.position);
+        Assert.False(On("background"));
         Assert.False(Movement.Ates);
         Assert.False(Player.GetComponent<Animator>().GetBool("solKos"));
     }
@@ -178,12 +182,15 @@ public class GameTests : Play
         Assert.False(Guns.SMG.activeSelf);
 
         var events = Find<ReloadEvent>();
-        Host.Do("ReloadEvent.SarjorAc");
-        Assert.True(On("sarjor"));
+        events.gerceksarjor.SetActive(false);
         Host.Do("ReloadEvent.SarjorKapa");
         Assert.True(!events.sarjor.activeSelf && events.gerceksarjor.activeSelf);
+        Host.Do("ReloadEvent.SarjorAc");
+        Assert.True(events.sarjor.activeSelf);
         Host.Do("ReloadEvent.PistolSarjorKapa");
         Assert.False(events.pistolsarjor.activeSelf);
+        Host.Do("ReloadEvent.PistolSarjorAc");
+        Assert.True(events.pistolsarjor.activeSelf);
     }
 
     [Fact]
@@ -222,18 +229,21 @@ public class GameTests : Play
         Assert.Equal((4200, "  ✓ ", "1", "1"), (Money.para, Text("smgparatext"), Text("Turret1Adet"), Text("Turret2Adet")));
         Assert.True(On("kullanbutton") && On("kullanbutton2") && On("SmgMermiAl") && !On("satınalbutton") && On("ShotgunMermiAl"));
 
-        Shop.KullanSmg();
-        Assert.True(On("smgUI") && On("kullanmabutton") && Shop.smgKullan);
-        Shop.KullanAk2();
-        Assert.True(On("smgUI") && On("akUI2") && On("ak47kullanmabutton2"));
-        Shop.KullanShotgun();
-        Assert.True(!On("smgUI") && On("shotgunUI") && On("akUI2"));
+        // Each use button puts a gun in or out of slot 1 or 2: (press, shown, hidden).
+        foreach (var (press, shown, hidden) in new (System.Action, string, string)[] {
+            (Shop.KullanSmg2, "smgUI2", "kullanbutton2"), (Shop.KullanmaSmg2, "kullanbutton2", "smgUI2"),
+            (Shop.KullanAk, "akUI", "ak47kullanbutton"), (Shop.KullanSmg, "smgUI", "akUI"), (Shop.KullanmaSmg, "kullanbutton", "smgUI"),
+            (Shop.KullanAk, "ak47kullanmabutton", "smgUI"), (Shop.KullanmaAk, "ak47kullanbutton", "akUI"),
+            (Shop.KullanAk2, "akUI2", "ak47kullanbutton2"), (Shop.KullanmaAk2, "ak47kullanbutton2", "akUI2"),
+            (Shop.KullanShotgun2, "shotgunUI2", "Shotgunkullanbutton2"), (Shop.KullanmaShotgun2, "Shotgunkullanbutton2", "shotgunUI2"),
+            (Shop.KullanShotgun, "shotgunUI", "Shotgunkullanbutton") })
+        {
+            press();
+            Assert.True(On(shown) && !On(hidden), shown + " / " + hidden);
+        }
         Guns.PompaliSec();
         Shop.KullanmaShotgun();
-        Assert.True(!On("shotgunUI") && Shop.PISTOL.activeSelf && !Shop.Shotgun.activeSelf);
-        Shop.KullanSmg2();
-        Assert.True(On("smgUI2") && !On("akUI2") && On("ak47kullanbutton2"));
-
+        Assert.True(!On("shotgunUI") && Shop.PISTOL.activeSelf && !Shop.Shotgun.activeSelf && !Shop.shotgunKullan);
         Shop.ShopAc();
         Assert.True(!On("shop") && On("yerlestirButon"));
         Assert.Equal(1f, Time.timeScale);
@@ -299,7 +309,10 @@ public class GameTests : Play
     {
         PlayerPrefs.SetInt("Coin", 100);
         Game();
-        Run(9);
+        Run(6.9);
+        Assert.True(On("starttext"));
+        Run(2.1);
+        Assert.False(On("starttext"));
         Assert.Equal(4, All<EnemyHealth>().Length);
         Run(1.1);
         Assert.Equal(5, All<EnemyHealth>().Length + (int)Waves.toplamvurulanzombi);

@@ -127,17 +127,23 @@ public class MenuTests : Play
         Assert.True(!On("kilit1") && On("panel4") && On("kilit2") && !On("panel5"));
         Assert.True(!On("kilit4") && On("panel1") && On("kilit5") && !On("panel2"));
 
-        Menu_.collect1();
-        Menu_.collect4();
+        PlayerPrefs.SetFloat("doldur3miktar", 3000);
+        PlayerPrefs.SetFloat("doldur2miktar", 2000);
+        PlayerPrefs.SetInt("EnYuksek", 30);
+        Engine.Reset();
+        Menu();
+        Assert.True(new[] { "panel1", "panel2", "panel3", "panel4", "panel5", "panel6" }.All(On));
+        foreach (var collect in new System.Action[] { Menu_.collect1, Menu_.collect2, Menu_.collect3, Menu_.collect4, Menu_.collect5, Menu_.collect6 })
+            collect();
         Run(0.1);
-        Assert.Equal("3000", Text("CoinText"));
-        Assert.True(!On("panel1") && !On("panel4"));
-        Assert.Equal((1, 1, 3000), (SavedInt("gorev1yaptı"), SavedInt("gorev4yaptı"), SavedInt("Coin")));
+        Assert.Equal("17500", Text("CoinText"));
+        Assert.True(new[] { "panel1", "panel2", "panel3", "panel4", "panel5", "panel6" }.All(p => !On(p)));
+        Assert.Equal((1, 1, 1, 17500), (SavedInt("gorev1yaptı"), SavedInt("gorev3yaptı"), SavedInt("gorev6yaptı"), SavedInt("Coin")));
 
         // The next start keeps the collected missions closed.
         Engine.Reset();
         Menu();
-        Assert.True(!On("panel1") && !On("panel4") && !On("kilit1"));
+        Assert.True(!On("panel1") && !On("panel5") && !On("kilit3") && !On("kilit6"));
     }
 
     [Fact]
@@ -171,8 +177,9 @@ public class MenuTests : Play
     {
         Menu();
         var music = Obj("anamenumuz").GetComponent<AudioSource>();
-        foreach (var (open, video, seconds) in new (System.Action, string, double)[]
-            { (Skill.ayiVideoac, "AyiVideo", 13), (Skill.handVideoac, "HandVideo", 8), (Skill.ammoVideoac, "AmmoVideo", 13.5) })
+        foreach (var (open, close, video, seconds) in new (System.Action, System.Action, string, double)[] {
+            (Skill.ayiVideoac, Skill.ayiVideokapa, "AyiVideo", 13), (Skill.handVideoac, Skill.handVideokapa, "HandVideo", 8),
+            (Skill.ammoVideoac, Skill.ammoVideokapa, "AmmoVideo", 13.5) })
         {
             open();
             Assert.True(On(video) && !music.isPlaying);
@@ -180,10 +187,10 @@ public class MenuTests : Play
             Assert.True(On(video));
             Run(0.2);
             Assert.True(!On(video) && music.isPlaying);
+            open();
+            close();
+            Assert.True(!On(video) && music.isPlaying);
         }
-        Skill.handVideoac();
-        Skill.handVideokapa();
-        Assert.True(!On("HandVideo") && music.isPlaying);
     }
 
     [Fact]

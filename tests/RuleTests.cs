@@ -165,6 +165,21 @@ public class RuleTests : Play
     }
 
     [Fact]
+    public void Tank_StopsChasingWhileInTheAir()
+    {
+        Game();
+        var tank = Enemy(3, 0f, 20f);
+        Run(0.05);
+        Host.Do("tankzombi.HavadaAc");
+        Player.transform.position = new Vector3(20f, 0f, 0f);
+        Run(3.5);
+        Assert.True(tank.transform.position.magnitude < 1f);
+        Host.Do("tankzombi.HavadaKapa");
+        Run(1);
+        Assert.True(tank.transform.position.x > 5f);
+    }
+
+    [Fact]
     public void Death_KeepsAHigherBestWave()
     {
         PlayerPrefs.SetInt("EnYuksek", 5);
