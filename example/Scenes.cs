@@ -180,7 +180,7 @@ public static class Scenes
         camera.AddComponent<takip>().player = player;
         new GameObject("Finish", typeof(Animator), typeof(AudioSource)) { tag = "Finish" };
         new GameObject("Portal").AddComponent<PortalDondurme>().portalhiz = 2;
-        foreach (var (x, z) in new[] { (6f, 6f), (-6f, 6f), (0f, -8f) })
+        foreach (var (x, z) in new[] { (6f, -6f), (-6f, 6f), (-7f, -5f) })
         {
             var cevre = new GameObject("Cevre", typeof(SphereCollider)) { tag = "Cevre", layer = shootable };
             cevre.transform.position = new Vector3(x, 0f, z);

@@ -74,7 +74,7 @@ public class RuleTests : Play
         shop.Turret1Sayisi = 1;
         var koy = Find<TurretKoy>();
         koy.TurretKoymaAc();
-        Player.transform.position = new Vector3(6f, 0f, 3.5f);
+        Player.transform.position = new Vector3(6f, 0f, -8.5f);
         Run(0.1);
         koy.Yerlestir();
         Assert.Equal(1, shop.Turret1Sayisi);
