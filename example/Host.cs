@@ -50,7 +50,7 @@ public static class Host
             Engine.Frame();
             lines.Add("scene: " + SceneManager.GetActiveScene().name);
         }
-        var objects = Engine.Objects.ToArray();
+        var objects = Engine.Objects;
         var nowTexts = objects.SelectMany(o => o.GetComponents<Text>()).ToDictionary(t => t, t => t.text);
         var nowShown = objects.ToDictionary(o => o, o => o.activeSelf);
         lines.AddRange(nowTexts.Where(t => t.Value != (texts.TryGetValue(t.Key, out var old) ? old : "")).Select(t => t.Key.gameObject.name + ": " + t.Value));

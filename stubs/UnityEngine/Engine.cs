@@ -97,7 +97,7 @@ namespace UnityEngine
         }
 
         static MonoBehaviour[] Behaviours()
-            => objects.Where(o => o.Live).SelectMany(o => o.components).OfType<MonoBehaviour>().ToArray();
+            => Objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToArray();
 
         static bool Runs(MonoBehaviour b) => !b.destroyed && b.awoken && b.enabled && b.gameObject.activeInHierarchy;
 

@@ -29,8 +29,9 @@ namespace UnityEngine
     {
         static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
-        static Collider[] Colliders() => Engine.objects.Where(o => o.Live && o.activeInHierarchy)
-            .SelectMany(o => o.components).OfType<Collider>().Where(c => c.enabled).ToArray();
+        static GameObject[] Active() => Engine.Objects.Where(o => o.activeInHierarchy).ToArray();
+
+        static Collider[] Colliders() => Active().SelectMany(o => o.components).OfType<Collider>().Where(c => c.enabled).ToArray();
 
         /// <summary>The nearest enabled collider on a layer of the mask that the ray meets within maxDistance.</summary>
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
@@ -55,7 +56,7 @@ namespace UnityEngine
         /// OnTriggerEnter once, OnTriggerStay while they overlap and OnTriggerExit when they part.</summary>
         internal static void Simulate(float step)
         {
-            foreach (var o in Engine.objects.Where(o => o.Live && o.activeInHierarchy).ToArray())
+            foreach (var o in Active())
             {
                 var body = o.GetComponent<Rigidbody>();
                 if (body != null) o.transform.position = o.transform.position + body.velocity * step;
