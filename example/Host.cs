@@ -74,7 +74,8 @@ public static class Host
             named.SetActive(show);
             return null;
         }
-        var active = Engine.Objects.Where(o => o.activeInHierarchy).ToArray();
+        // Newest first: a button calls the object of the scene loaded last, not one kept from an earlier scene.
+        var active = Engine.Objects.Where(o => o.activeInHierarchy).Reverse().ToArray();
         var components = active.SelectMany(o => o.GetComponents<Component>()).Where(c => c.GetType().Name == target).ToArray();
         if (components.Length == 0)
             components = active.Where(o => o.name == target).Take(1).SelectMany(o => o.GetComponents<Component>()).ToArray();

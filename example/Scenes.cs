@@ -258,7 +258,8 @@ public static class Scenes
     {
         var tank = Enemy("Tank", 500, layer);
         tank.GetComponent<CapsuleCollider>().radius = 1f;
-        tank.AddComponent<NavMeshAgent>();
+        // It stops short of the player, so that it stays in front of the guns' muzzles.
+        tank.AddComponent<NavMeshAgent>().stoppingDistance = 2f;
         tank.AddComponent<AudioSource>();
         var zombi = tank.AddComponent<tankzombi>();
         zombi.efekt = Obj("şokdalgası", tank.transform);

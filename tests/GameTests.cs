@@ -380,6 +380,13 @@ public class GameTests : Play
         Assert.True(Movement.Dus && !On("namlular"));
         Run(1);
         Assert.False(On("şokdalgası"));
+
+        Run(3);
+        Assert.InRange(Vector3.Distance(tank.transform.position, Player.transform.position), 1.9f, 2.1f);
+        int full = tank.currentHealth;
+        Aim(0f, 1f);
+        Run(1);
+        Assert.True(tank.currentHealth < full);
     }
 
     [Fact]

@@ -173,7 +173,7 @@ public class RuleTests : Play
         Host.Do("tankzombi.HavadaAc");
         Player.transform.position = new Vector3(20f, 0f, 0f);
         Run(3.5);
-        Assert.True(tank.transform.position.magnitude < 1f);
+        Assert.True(tank.transform.position.magnitude < 2.1f);
         Host.Do("tankzombi.HavadaKapa");
         Run(1);
         Assert.True(tank.transform.position.x > 5f);
@@ -212,5 +212,9 @@ public class RuleTests : Play
         Assert.Equal(new[] { "bad arguments for MenuKontrol.SETQUALITY" }, Host.Do("MenuKontrol.SETQUALITY high"));
         Assert.Equal(new[] { "wait takes a number of seconds, as in: wait 2" }, Host.Do("wait soon"));
         Assert.Equal(new[] { "paraText: 5000$" }, Host.Do("ParaKontrol.HILE"));
+        // Back in the menu, a button reaches the new menu's SkillKontrol, not the one kept from the first.
+        Host.Do("MenuKontrol.EXIT");
+        Assert.Equal(new[] { "CoinText: 5000" }, Host.Do("SkillKontrol.Hile"));
+        Assert.Contains("ayıcıkSatınal off", Host.Do("SkillKontrol.AyıcıkAL"));
     }
 }

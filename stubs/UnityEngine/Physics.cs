@@ -64,8 +64,8 @@ namespace UnityEngine
                 if (agent != null && agent.enabled && agent.destination.HasValue && !agent.isStopped)
                 {
                     var way = agent.destination.Value - o.transform.position;
-                    float go = agent.speed * step;
-                    o.transform.position = way.magnitude <= go ? agent.destination.Value : o.transform.position + way.normalized * go;
+                    float go = System.Math.Min(agent.speed * step, way.magnitude - agent.stoppingDistance);
+                    if (go > 0f) o.transform.position += way.normalized * go;
                 }
             }
             var all = Colliders();
@@ -88,10 +88,11 @@ namespace UnityEngine
 
     namespace AI
     {
-        /// <summary>Walks straight to its destination at speed, unless stopped.</summary>
+        /// <summary>Walks straight to its destination at speed, unless stopped or within stoppingDistance of it.</summary>
         public class NavMeshAgent : Behaviour
         {
             public float speed = 3.5f;
+            public float stoppingDistance;
             public bool isStopped;
             internal Vector3? destination;
 
