@@ -67,15 +67,16 @@ public static class Host
         if (dot <= 0) return "unknown line: type 'wait S' or 'Target.Method args'";
         string target = words[0].Substring(0, dot), method = words[0].Substring(dot + 1);
         var args = words.Skip(1).ToArray();
+        // Newest first: a button reaches the object of the scene loaded last, not one kept from an earlier scene.
+        var objects = Engine.Objects.Reverse().ToArray();
         // A button may show or hide an object, as Unity's buttons call GameObject.SetActive.
-        var named = Engine.Objects.FirstOrDefault(o => o.name == target);
+        var named = objects.FirstOrDefault(o => o.name == target);
         if (method == "SetActive" && named != null && args.Length == 1 && bool.TryParse(args[0], out var show))
         {
             named.SetActive(show);
             return null;
         }
-        // Newest first: a button calls the object of the scene loaded last, not one kept from an earlier scene.
-        var active = Engine.Objects.Where(o => o.activeInHierarchy).Reverse().ToArray();
+        var active = objects.Where(o => o.activeInHierarchy).ToArray();
         var components = active.SelectMany(o => o.GetComponents<Component>()).Where(c => c.GetType().Name == target).ToArray();
         if (components.Length == 0)
             components = active.Where(o => o.name == target).Take(1).SelectMany(o => o.GetComponents<Component>()).ToArray();
