@@ -157,6 +157,8 @@ public class Ates : MonoBehaviour
     /// </summary>
     IEnumerator Reload()
     {
+        // A reload started here answers a reload request made in the same frame.
+        reload = false;
         int fark = Mathf.Min(maxMermi - anlıkMermi, ToplamMermi);
         if (fark <= 0)
         {

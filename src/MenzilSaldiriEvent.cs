@@ -13,9 +13,8 @@ public class MenzilSaldiriEvent : MonoBehaviour
         GameObject Ates = Instantiate(AtesTopu, SagEl.transform.position, Quaternion.identity);
         Ates.transform.LookAt(player.transform.position);
         Rigidbody Topurb = Ates.GetComponent<Rigidbody>();
-        // The force follows this object's forward axis. The LookAt above only turns the fireball
-        // to face the player.
-        Topurb.AddForce(transform.forward * AtesGücü);
+        // The force follows the fireball's forward axis, which the LookAt above turned to the player.
+        Topurb.AddForce(Ates.transform.forward * AtesGücü);
         // The fireball is removed after 5 s whether it hits or not.
         Destroy(Ates, 5f);
 

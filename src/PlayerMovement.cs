@@ -167,7 +167,7 @@ public class PlayerMovement : MonoBehaviour
                     anim.SetBool("kos", true);
 
                 }
-                else if (hedef.z >= 0.01f && hedef.x <= 0.01f && movement.z <= 0.01f && movement.x >= 0.01f)
+                else if (hedef.z >= 0.01f && hedef.x <= 0.01f && movement.z <= 0.01f && movement.z > -0.01f && movement.x >= 0.01f)
                 {
                     transform.rotation = Quaternion.LookRotation(hedef);
                     anim.SetBool("sagOncapraz", false);

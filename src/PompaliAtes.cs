@@ -185,12 +185,14 @@ public class PompaliAtes : MonoBehaviour
 
     IEnumerator Reload()
     {
+        // A reload started here answers a reload request made in the same frame.
+        reload = false;
         if (ToplamMermi >0)
         {
             sonsarjor = false;
-            // fark is the number of rounds missing, e.g. 7 for maxMermi 10 with 3 left. The
-            // reserve drops by all of it.
-            fark = maxMermi-anlıkMermi;
+            // fark is the number of rounds missing, e.g. 7 for maxMermi 10 with 3 left, at most
+            // what the reserve holds. The reserve drops by it.
+            fark = Mathf.Min(maxMermi-anlıkMermi, ToplamMermi);
             ToplamMermi -= fark;
             toplamtext.text = ToplamMermi.ToString();
             toplamtext2.text = ToplamMermi.ToString();
@@ -202,7 +204,7 @@ public class PompaliAtes : MonoBehaviour
             // while the shop has time paused.
             yield return new WaitForSecondsRealtime( (fark- (fark / 2)) );
             reloadaudio.loop = false;
-            anlıkMermi = maxMermi;
+            anlıkMermi += fark;
             reloading = false;
             SilahArkaplan.color = secilirenk;
             SilahArkaplan2.color = secilirenk;

@@ -100,6 +100,7 @@ public class SilahKontrol : MonoBehaviour
             shotgunnamlu.SetActive(false);
             riflenamlu.SetActive(false);
             smgnamlu.SetActive(false);
+            StopAllCoroutines();
             StartCoroutine(saniye1());
 
         }
@@ -126,6 +127,7 @@ public class SilahKontrol : MonoBehaviour
             shotgunnamlu.SetActive(false);
             riflenamlu.SetActive(false);
             pistolnamlu.SetActive(false);
+            StopAllCoroutines();
             StartCoroutine(saniye2());
         }
     }
@@ -151,6 +153,7 @@ public class SilahKontrol : MonoBehaviour
             shotgunnamlu.SetActive(false);
             smgnamlu.SetActive(false);
             pistolnamlu.SetActive(false);
+            StopAllCoroutines();
             StartCoroutine(saniye3());
 
         }
@@ -177,6 +180,7 @@ public class SilahKontrol : MonoBehaviour
             riflenamlu.SetActive(false);
             smgnamlu.SetActive(false);
             pistolnamlu.SetActive(false);
+            StopAllCoroutines();
             StartCoroutine(saniye4());
         }
     }

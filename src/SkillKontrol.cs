@@ -39,8 +39,12 @@ public class SkillKontrol : MonoBehaviour
         // The scene is read once here. Update compares against this stored value, not the scene
         // active at that moment.
         scene = SceneManager.GetActiveScene();
-        // Only the first instance becomes the singleton and is kept across scene loads. A later
-        // instance is neither registered nor kept.
+        // The newest instance becomes the singleton and is kept across scene loads. A menu loaded
+        // again replaces the instance kept before, whose coin balance may be stale.
+        if (singleton != null)
+        {
+            DestroyImmediate(singleton.gameObject);
+        }
         if (singleton == null)
         {
             singleton = this;
@@ -345,7 +349,7 @@ public int ayıcıkKullan;
     public GameObject AmmoVideo;
     /// <summary>
     /// Menu music stops for the video and is restarted when the video closes, either by button or
-    /// by the timer.
+    /// by the timer. Closing by button stops the timer.
     /// </summary>
     public void ayiVideoac()
     {
@@ -375,17 +379,20 @@ public int ayıcıkKullan;
     }
     public void ayiVideokapa()
     {
+        StopAllCoroutines();
         AyiVideo.SetActive(false);
         anamenumuzik.Play();
     }
     public void handVideokapa()
     {
+        StopAllCoroutines();
         HandVideo.SetActive(false);
         anamenumuzik.Play();
 
     }
     public void ammoVideokapa()
     {
+        StopAllCoroutines();
         AmmoVideo.SetActive(false);
         anamenumuzik.Play();
 

@@ -121,10 +121,9 @@ public class Spawn : MonoBehaviour
                 sayacvakti = false;
                 PlayerPrefs.SetFloat("toplamvurulanzombi", toplamvurulanzombi);
 
-                // The text shows KazanılanCoin times the wave, for example 800 on wave 4. The
-                // balance gains the flat 200.
+                // The text shows the flat 200 that the balance gains.
                 KazanılanCoin = 200;
-                KazanılanCointxt.text = (KazanılanCoin * WaveSayisi).ToString();
+                KazanılanCointxt.text = KazanılanCoin.ToString();
                 skillkontrol.Coin += KazanılanCoin;
                 PlayerPrefs.SetInt("Coin", skillkontrol.Coin);
                 // Every progress key takes the total, so a wave that ends past a threshold still

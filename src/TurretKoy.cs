@@ -44,7 +44,7 @@ public class TurretKoy : UnityEngine.MonoBehaviour {
     }
     private void OnTriggerStay(UnityEngine.Collider col) {
         if (col.gameObject.tag == "Cevre") {
-            rend.sharedMaterial = new UnityEngine.Material(material[0]);
+            rend.sharedMaterial = material[0];
             koyabilir = false;
         }
     }

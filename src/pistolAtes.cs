@@ -179,12 +179,11 @@ public class pistolAtes : MonoBehaviour
                         }
                         gunLine.SetPosition(1, shootHit.point);
                     }
-                }
-                else
-                {
-                    // On frames without a shot, the line end is set to full range along the last
-                    // ray.
-                    gunLine.SetPosition(1, shootRay.origin + shootRay.direction * range);
+                    else
+                    {
+                        // A miss draws the line out to full range along the ray.
+                        gunLine.SetPosition(1, shootRay.origin + shootRay.direction * range);
+                    }
                 }
             }
 
@@ -197,6 +196,8 @@ public class pistolAtes : MonoBehaviour
 
 
 
+        // A reload started here answers a reload request made in the same frame.
+        reload = false;
         // Hides the barrels and magazine, drops a copy of the magazine that lasts 5 s, and plays
         // the magazine sound 1 s later.
         üstanim.SetBool("pistolreload", true);

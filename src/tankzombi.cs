@@ -75,8 +75,8 @@ public class tankzombi : MonoBehaviour
                 nav.SetDestination(player.transform.position);
                 nav.speed = 7 ;
             }
-            // ziplaatak is started on every frame the player stays within 4 units.
-            if (distance <= 4)
+            // ziplaatak is started when the player is within 4 units and no jump is running.
+            if (distance <= 4 && !atakkontrol)
             {
                 atakkontrol = true;
                 StartCoroutine(ziplaatak());

@@ -39,6 +39,12 @@ public class GameTests : Play
         Assert.False(On("background"));
         Assert.False(Movement.Ates);
         Assert.False(Player.GetComponent<Animator>().GetBool("solKos"));
+
+        Aim(0f, 1f);
+        Host.Do("FloatingJoystick.OnPointerDown 300 200");
+        Host.Do("FloatingJoystick.OnDrag 400 100");
+        Run(0.1);
+        Assert.True(Player.GetComponent<Animator>().GetBool("sagGericapraz") && !Player.GetComponent<Animator>().GetBool("sagKos"));
     }
 
     [Fact]
@@ -114,6 +120,7 @@ public class GameTests : Play
         Find<FixedJoystick>().OnPointerUp(null);
         Assert.Equal((30, "39 /", "39 /"), (zombi.currentHealth, Text("smgMermi"), Text("smgMermi2")));
         Find<Ates>().anlıkMermi = 0;
+        Guns.ReloadButon();
         Run(0.1);
         Assert.Equal(("40", "40"), (Text("smgToplam"), Text("smgToplam2")));
         Run(2);
@@ -143,7 +150,15 @@ public class GameTests : Play
         Find<FixedJoystick>().OnPointerUp(null);
         var shotgun = Find<PompaliAtes>();
         shotgun.anlıkMermi = 0;
-        shotgun.ToplamMermi = 0;
+        shotgun.ToplamMermi = 7;
+        Host.Do("SilahKontrol.ReloadButon");
+        Assert.Equal(2, shotgun.ToplamMermi);
+        Run(3.1);
+        Assert.Equal(5, shotgun.anlıkMermi);
+        shotgun.anlıkMermi = 0;
+        Run(1.1);
+        Assert.Equal((2, 0), (shotgun.anlıkMermi, shotgun.ToplamMermi));
+        shotgun.anlıkMermi = 0;
         Run(0.1);
         Assert.Equal((Color)new Color32(255, 0, 0, 66), Guns.shotgunpanel.color);
         Assert.Equal((Color)new Color32(255, 0, 0, 66), Guns.shotgunpanel2.color);
@@ -364,6 +379,7 @@ public class GameTests : Play
 
         var menzil = Enemy(2, 0f, 6f);
         Run(0.05);
+        menzil.transform.rotation = Quaternion.LookRotation(new Vector3(1f, 0f, 0f));
         Host.Do("MenzilSaldiriEvent.AtesAt");
         Run(0.5);
         Assert.Equal(40f, Health.currentHealth);
@@ -382,7 +398,8 @@ public class GameTests : Play
         Assert.False(On("şokdalgası"));
 
         Run(3);
-        Assert.InRange(Vector3.Distance(tank.transform.position, Player.transform.position), 1.9f, 2.1f);
+        Assert.True(tank.GetComponent<Animator>().GetBool("zipla"));
+        Assert.True(Vector3.Distance(tank.transform.position, Player.transform.position) <= 4.1f);
         int full = tank.currentHealth;
         Aim(0f, 1f);
         Run(1);

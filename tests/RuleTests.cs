@@ -78,7 +78,7 @@ public class RuleTests : Play
         Run(0.1);
         koy.Yerlestir();
         Assert.Equal(1, shop.Turret1Sayisi);
-        Assert.Equal("dolu", koy.GetComponent<Renderer>().sharedMaterial.name);
+        Assert.Same(koy.material[0], koy.GetComponent<Renderer>().sharedMaterial);
         Player.transform.position = Vector3.zero;
         Run(0.1);
         koy.Yerlestir();
@@ -212,9 +212,11 @@ public class RuleTests : Play
         Assert.Equal(new[] { "bad arguments for MenuKontrol.SETQUALITY" }, Host.Do("MenuKontrol.SETQUALITY high"));
         Assert.Equal(new[] { "wait takes a number of seconds, as in: wait 2" }, Host.Do("wait soon"));
         Assert.Equal(new[] { "paraText: 5000$" }, Host.Do("ParaKontrol.HILE"));
-        // Back in the menu, a button reaches the new menu's SkillKontrol, not the one kept from the first.
+        // Back in the menu, the new menu's SkillKontrol replaces the one kept from the first; the game keeps its balance.
         Host.Do("MenuKontrol.EXIT");
         Assert.Equal(new[] { "CoinText: 5000" }, Host.Do("SkillKontrol.Hile"));
         Assert.Contains("ayıcıkSatınal off", Host.Do("SkillKontrol.AyıcıkAL"));
+        Host.Do("MenuAtes.Ates");
+        Assert.Equal(3000, Find<SkillKontrol>().Coin);
     }
 }

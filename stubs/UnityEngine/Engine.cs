@@ -188,7 +188,7 @@ namespace UnityEngine
             if (!ReferenceEquals(obj, null)) doomed.Add((obj, time + t));
         }
 
-        static void DestroyNow(Object obj)
+        internal static void DestroyNow(Object obj)
         {
             if (obj is GameObject go)
             {

@@ -26,6 +26,7 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
             => Engine.Clone(original as GameObject, position, rotation) as T;
         public static void Destroy(Object obj, float t = 0f) => Engine.Destroy(obj, t);
+        public static void DestroyImmediate(Object obj) => Engine.DestroyNow(obj);
         public static void DontDestroyOnLoad(Object target)
             => ((target as Component)?.gameObject ?? (GameObject)target).Root.kept = true;
     }
