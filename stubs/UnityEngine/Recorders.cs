@@ -57,11 +57,7 @@ namespace UnityEngine
         public void SetPosition(int index, Vector3 position) => positions[index] = position;
     }
 
-    public class Material : Object
-    {
-        public Material() { }
-        public Material(Material source) { name = source.name; }
-    }
+    public class Material : Object { }
 
     public class Light : Behaviour { }
 
