@@ -1,8 +1,6 @@
 public class FixedJoystick : Joystick {
     private UnityEngine.Vector2 joystickPosition = UnityEngine.Vector2.zero;
     private UnityEngine.Camera cam = new UnityEngine.Camera();
-    public FixedJoystick() {
-    }
     private void Start() {
         // The screen center is taken only once, at Start. If the background moves later, drags are
         // measured from the old point.

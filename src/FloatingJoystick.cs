@@ -1,7 +1,5 @@
 public class FloatingJoystick : Joystick {
     private UnityEngine.Vector2 joystickCenter = UnityEngine.Vector2.zero;
-    public FloatingJoystick() {
-    }
     private void Start() {
         background.gameObject.SetActive(false);
     }

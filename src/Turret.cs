@@ -124,13 +124,13 @@ public class Turret : MonoBehaviour
                 // A target whose capsule collider was disabled is dropped instead of shot.
                 if (col.enabled)
                 {
-                    GameObject tmp = Instantiate(Mermi, namlu1.transform.position, namlu1.transform.rotation) as GameObject;
+                    GameObject tmp = Instantiate(Mermi, namlu1.transform.position, namlu1.transform.rotation);
                     tmp.transform.Rotate(0, 0, 90);
                     Rigidbody Rtmp = tmp.GetComponent<Rigidbody>();
                     // Force follows the turret's forward direction, not the bullet's rotated axis.
                     Rtmp.AddForce(transform.forward * AtısHızı);
 
-                    GameObject tmp2 = Instantiate(Mermi, namlu2.transform.position, namlu2.transform.rotation) as GameObject;
+                    GameObject tmp2 = Instantiate(Mermi, namlu2.transform.position, namlu2.transform.rotation);
                     tmp2.transform.Rotate(0, 0, 90);
                     Rigidbody Rtmp2 = tmp2.GetComponent<Rigidbody>();
                     Rtmp2.AddForce(transform.forward * AtısHızı);

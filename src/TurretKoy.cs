@@ -17,8 +17,6 @@ public class TurretKoy : UnityEngine.MonoBehaviour {
     private UnityEngine.Renderer rend;
     public UnityEngine.Material[] material;
     private bool koyabilir = true;
-    public TurretKoy() {
-    }
     private void Awake() {
         // Switching the markers on and then off lets their own Awake and OnEnable run once. Both
         // markers end up hidden.
@@ -26,7 +24,7 @@ public class TurretKoy : UnityEngine.MonoBehaviour {
         digerKoyabilir.SetActive(true);
         seciliKoyabilir.SetActive(false);
         digerKoyabilir.SetActive(false);
-        rend = base.GetComponent<UnityEngine.Renderer>();
+        rend = GetComponent<UnityEngine.Renderer>();
         rend.enabled = true;
         // material[1] shows a free spot and material[0] a blocked one.
         rend.material = material[1];
@@ -62,13 +60,13 @@ public class TurretKoy : UnityEngine.MonoBehaviour {
     /// </summary>
     public void Yerlestir() {
         if (koyabilir && seciliKoyabilir.activeInHierarchy && shop.Turret1Sayisi > 0) {
-            UnityEngine.Object.Instantiate<UnityEngine.GameObject>(turret, spawnnoktası.position, spawnnoktası.rotation);
+            Instantiate(turret, spawnnoktası.position, spawnnoktası.rotation);
             shop.Turret1Sayisi--;
             Turret1Adet.text = shop.Turret1Sayisi.ToString();
             digerKoyabilir.SetActive(false);
             seciliKoyabilir.SetActive(false);
         } else if (koyabilir && digerKoyabilir.activeInHierarchy && shop.Turret2Sayisi > 0) {
-            UnityEngine.Object.Instantiate<UnityEngine.GameObject>(elektriktuzak, elektrikspawnnoktası.position, elektrikspawnnoktası.rotation);
+            Instantiate(elektriktuzak, elektrikspawnnoktası.position, elektrikspawnnoktası.rotation);
             shop.Turret2Sayisi--;
             Turret2Adet.text = shop.Turret2Sayisi.ToString();
             digerKoyabilir.SetActive(false);

@@ -4,8 +4,6 @@ public class ZombiDamage : UnityEngine.MonoBehaviour {
     public UnityEngine.GameObject player;
     private float ataksuresi = 0.5f;
     public int attackDamage = 10;
-    public ZombiDamage() {
-    }
     /// <summary>
     /// While atak is set, further contacts do nothing. This gives at most one hit every ataksuresi
     /// seconds (0.5).
@@ -14,7 +12,7 @@ public class ZombiDamage : UnityEngine.MonoBehaviour {
         if (col.gameObject.CompareTag("Player") && !atak) {
             // The colliding "Player" object must carry a PlayerHealth component.
             col.GetComponent<PlayerHealth>().TakeDamage(attackDamage);
-            base.StartCoroutine(atakbekleme());
+            StartCoroutine(atakbekleme());
         }
     }
     private System.Collections.IEnumerator atakbekleme() {
