@@ -13,9 +13,6 @@ public class MenuKontrol : MonoBehaviour
     public Slider anasesslider;
     public Slider muziksesslider;
     public Dropdown dropdown;
-    float fakevolume;
-    float fakevolumemusic;
-    int fakequalityindex;
     public GameObject shopbutton;
     public GameObject graphics;
     public GameObject volumeslider;
@@ -108,28 +105,25 @@ public class MenuKontrol : MonoBehaviour
 
     public void SETVOLUME(float volume)
     {
-        fakevolume = volume;
         // The slider value is written unchanged to the exposed mixer parameter, so the slider's
         // range must match that parameter's units.
-        audioMixer.SetFloat("volume", fakevolume);
-        PlayerPrefs.SetFloat("AnaSes", fakevolume);
+        audioMixer.SetFloat("volume", volume);
+        PlayerPrefs.SetFloat("AnaSes", volume);
         // Save writes to disk on every call, so dragging a slider saves on every value change.
         PlayerPrefs.Save();
 
     }
     public void SETVOLUMEMUSIC(float volumemusic)
     {
-        fakevolumemusic = volumemusic;
-        audioMixerMusic.SetFloat("volumemusic", fakevolumemusic);
-        PlayerPrefs.SetFloat("MuzikSes", fakevolumemusic);
+        audioMixerMusic.SetFloat("volumemusic", volumemusic);
+        PlayerPrefs.SetFloat("MuzikSes", volumemusic);
         PlayerPrefs.Save();
     }
 
     public void SETQUALITY(int qualityIndex)
     {
-        fakequalityindex = qualityIndex;
-        QualitySettings.SetQualityLevel(fakequalityindex);
-        PlayerPrefs.SetInt("Kalite", fakequalityindex);
+        QualitySettings.SetQualityLevel(qualityIndex);
+        PlayerPrefs.SetInt("Kalite", qualityIndex);
         PlayerPrefs.Save();
 
     }

@@ -228,7 +228,7 @@ public class PompaliAtes : MonoBehaviour
     {
         audio.Play();
         yield return new WaitForSeconds(0.4f);
-        GameObject ates = Instantiate(smoke, shootHit.point, Quaternion.identity);
+        Instantiate(smoke, shootHit.point, Quaternion.identity);
     }
     IEnumerator muzzleefekt()
     {

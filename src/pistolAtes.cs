@@ -223,7 +223,7 @@ public class pistolAtes : MonoBehaviour
     {
         audio.Play();
         yield return new WaitForSeconds(0.4f);
-        GameObject effect = Instantiate(smoke, shootHit.point, Quaternion.identity);
+        Instantiate(smoke, shootHit.point, Quaternion.identity);
         
     
     
