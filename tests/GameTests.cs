@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The game scene, reached from the menu: jobs G1-G16.</summary>
+/// <summary>The game scene, reached from the menu.</summary>
 public class GameTests : Play
 {
     static PlayerMovement Movement => Find<PlayerMovement>();
@@ -15,7 +15,7 @@ public class GameTests : Play
     static Spawn Waves => Find<Spawn>();
 
     [Fact]
-    public void G1_SticksMoveTurnAndFire()
+    public void SticksMoveTurnAndFire()
     {
         Game();
         Assert.False(On("background"));
@@ -48,7 +48,7 @@ public class GameTests : Play
     }
 
     [Fact]
-    public void G2_RollSlowAndFallRecover()
+    public void RollSlowAndFallRecover()
     {
         Game();
         Movement.Takla();
@@ -77,7 +77,7 @@ public class GameTests : Play
     }
 
     [Fact]
-    public void G3_CameraFollowsAndPortalTurns()
+    public void CameraFollowsAndPortalTurns()
     {
         Game();
         Player.transform.position = new Vector3(3f, 0f, 4f);
@@ -88,7 +88,7 @@ public class GameTests : Play
     }
 
     [Fact]
-    public void G4_PistolShootsCountsDownAndReloads()
+    public void PistolShootsCountsDownAndReloads()
     {
         Game();
         var zombi = Enemy(0, 0f, 5f);
@@ -107,7 +107,7 @@ public class GameTests : Play
     }
 
     [Fact]
-    public void G5_SmgAndRifleFireFromTheirUpgradesAndReloadFromTheReserve()
+    public void SmgAndRifleFireFromTheirUpgradesAndReloadFromTheReserve()
     {
         PlayerPrefs.SetInt("gun2damage", 70);
         Game();
@@ -137,7 +137,7 @@ public class GameTests : Play
     }
 
     [Fact]
-    public void G6_ShotgunFiresAndRedPanelsWhenEmpty()
+    public void ShotgunFiresAndRedPanelsWhenEmpty()
     {
         PlayerPrefs.SetInt("gun4damage", 30);
         Game();
@@ -165,7 +165,7 @@ public class GameTests : Play
     }
 
     [Fact]
-    public void G7_SwitchingWeaponsBuyingAmmoAndReloading()
+    public void SwitchingWeaponsBuyingAmmoAndReloading()
     {
         Game();
         Guns.SmgSec();
@@ -209,7 +209,7 @@ public class GameTests : Play
     }
 
     [Fact]
-    public void G8_MoneyShowsKillsPayAndCheatAdds()
+    public void MoneyShowsKillsPayAndCheatAdds()
     {
         Game();
         Assert.Equal("0$", Text("paraText"));
@@ -221,7 +221,7 @@ public class GameTests : Play
     }
 
     [Fact]
-    public void G9_ShopStopsTimeAndSells()
+    public void ShopStopsTimeAndSells()
     {
         Game();
         Shop.ShopAc();
@@ -265,7 +265,7 @@ public class GameTests : Play
     }
 
     [Fact]
-    public void G10_DevicesArePlacedWhenHeld()
+    public void DevicesArePlacedWhenHeld()
     {
         Game();
         Host.Do("TurretKoy.CihazlarGizle");
@@ -288,7 +288,7 @@ public class GameTests : Play
     }
 
     [Fact]
-    public void G11_TurretShootsTheNearestEnemyAndWearsOut()
+    public void TurretShootsTheNearestEnemyAndWearsOut()
     {
         PlayerPrefs.SetInt("turret1damage", 40);
         Game();
@@ -320,7 +320,7 @@ public class GameTests : Play
     }
 
     [Fact]
-    public void G12_WaveSpawnsEndsAndNextWaveStarts()
+    public void WaveSpawnsEndsAndNextWaveStarts()
     {
         PlayerPrefs.SetInt("Coin", 100);
         Game();
@@ -347,7 +347,7 @@ public class GameTests : Play
     }
 
     [Fact]
-    public void G13_EnemiesBiteExplodeShockAndBreak()
+    public void EnemiesBiteExplodeShockAndBreak()
     {
         Game();
         var zombi = Enemy(0, 0f, 0.5f);
@@ -407,7 +407,7 @@ public class GameTests : Play
     }
 
     [Fact]
-    public void G14_DeathOpensTheScreenShowsAnAdAndSavesTheBestWave()
+    public void DeathOpensTheScreenShowsAnAdAndSavesTheBestWave()
     {
         Game();
         int shown = GoogleMobileAds.Api.InterstitialAd.Shown, loaded = GoogleMobileAds.Api.InterstitialAd.Loaded;
@@ -425,7 +425,7 @@ public class GameTests : Play
     }
 
     [Fact]
-    public void G15_PauseMenuAndSettingsSave()
+    public void PauseMenuAndSettingsSave()
     {
         Game();
         var menu = Find<MenuKontrol>();
@@ -451,7 +451,7 @@ public class GameTests : Play
     }
 
     [Fact]
-    public void G16_RestartReloadsAndMenuReturnDropsTheCoinObject()
+    public void RestartReloadsAndMenuReturnDropsTheCoinObject()
     {
         Game();
         var oldPlayer = Player;

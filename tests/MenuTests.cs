@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The menu scene: jobs M1-M9.</summary>
+/// <summary>The menu scene.</summary>
 public class MenuTests : Play
 {
     static MenuAtes Menu_ => Find<MenuAtes>();
@@ -11,7 +11,7 @@ public class MenuTests : Play
     static Color ColorOf(string name) => Obj(name).GetComponent<Image>().color;
 
     [Fact]
-    public void M1_MenuShowsSavedStatsAndPlaysTheIntro()
+    public void MenuShowsSavedStatsAndPlaysTheIntro()
     {
         PlayerPrefs.SetInt("Coin", 1234);
         PlayerPrefs.SetInt("gun1damage", 50);
@@ -39,7 +39,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M2_StartShowsLoadingAndKeepsTheCoinObject()
+    public void StartShowsLoadingAndKeepsTheCoinObject()
     {
         Menu();
         var coin = Skill;
@@ -52,7 +52,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M3_ScreensAndTabsToggle()
+    public void ScreensAndTabsToggle()
     {
         Menu();
         Menu_.YukseltmelerAc();
@@ -80,7 +80,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M4_GunUpgradesPayRaiseStatsAndSave()
+    public void GunUpgradesPayRaiseStatsAndSave()
     {
         PlayerPrefs.SetInt("Coin", 10000);
         Menu();
@@ -101,7 +101,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M5_TurretUpgradesPayRaiseStatsAndSave()
+    public void TurretUpgradesPayRaiseStatsAndSave()
     {
         PlayerPrefs.SetInt("Coin", 5000);
         Menu();
@@ -117,7 +117,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M6_MissionsFillUnlockAndPayOnce()
+    public void MissionsFillUnlockAndPayOnce()
     {
         PlayerPrefs.SetFloat("doldur1miktar", 1500);
         PlayerPrefs.SetFloat("doldur2miktar", 1500);
@@ -147,7 +147,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M7_SkillsAreBoughtEquippedAndColoured()
+    public void SkillsAreBoughtEquippedAndColoured()
     {
         PlayerPrefs.SetInt("Coin", 10000);
         Menu();
@@ -173,7 +173,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M8_SkillVideosStopTheMusicAndCloseOnTimeOrButton()
+    public void SkillVideosStopTheMusicAndCloseOnTimeOrButton()
     {
         Menu();
         var music = Obj("anamenumuz").GetComponent<AudioSource>();
@@ -194,7 +194,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M9_CheatAddsCoinsAndDeleteClearsEverySave()
+    public void CheatAddsCoinsAndDeleteClearsEverySave()
     {
         PlayerPrefs.SetInt("level1", 2);
         Menu();
